@@ -99,6 +99,9 @@ namespace MelleNia
 			PageRow         = 26;
 			PageCol         = 19; 
 			PageBorder      = 35; 
+			// The left page number sits at PageNoLoc; ShowPage mirrors the right one to the page
+			// width less twice PageNoLoc.X, so both fall inside their pages.
+			PageNoLoc       = new Point(40,490);
 			PageFontDef     = new Font("宋体",15); 
 			// PageFont and PageFontDef start as the same Font instance.
 			PageFont        = PageFontDef; 

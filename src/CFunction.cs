@@ -121,10 +121,10 @@ namespace MelleNia
 		public  string GetIniFile(string file)
 		{
 			string dir = "";
-			// The ini is named after the file name alone, so a\b.txt maps to
+			// The ini is named after the file name alone, so a\b.txt and a/b.txt map to
 			// BookshelfDir\b.txt.ini. Books of the same name in different folders map to the same
 			// ini.
-			int i = file.LastIndexOf("\\");
+			int i = file.LastIndexOfAny(new char[] {'\\', '/'});
 			string s1 = file.Substring(i + 1);
 			dir = BookshelfDir + "\\" + s1 + ".ini";
 			// Sets IniFile, so later IniReadValue/IniWriteValue calls without a file argument use
@@ -184,8 +184,8 @@ namespace MelleNia
         /// <param name="add"></param>
 		public void RegMenu(bool add)
 		{
-			// Entries under *\shell appear for every file type.
-			RegistryKey regkey = Registry.ClassesRoot.OpenSubKey("*\\shell",true);
+			// Entries under *\shell appear for every file type; CreateSubKey makes the key where it is missing.
+			RegistryKey regkey = Registry.ClassesRoot.CreateSubKey("*\\shell");
 			if(add == true)
 			{
 				regkey = regkey.CreateSubKey("MelleNia");
@@ -238,6 +238,7 @@ namespace MelleNia
         /// <param name="error"></param>
         public static void ShowError(string error)
         {
+            MessageBox.Show(error,"海啸书友",MessageBoxButtons.OK,MessageBoxIcon.Error);
         }
 	}
 }

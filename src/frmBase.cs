@@ -27,9 +27,9 @@ namespace MelleNia
         /// </summary>
 		private System.Windows.Forms.Button btnCancel;
         /// <summary>
-        /// 确定按钮
+        /// 确定按钮：派生窗体在自己的InitializeComponent中挂接Click
         /// </summary>
-		private System.Windows.Forms.Button btnOK;
+		protected System.Windows.Forms.Button btnOK;
         /// <summary>
         /// 标题label
         /// </summary>
@@ -108,6 +108,7 @@ namespace MelleNia
 			// 
 			this.btnOK.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
 			this.btnOK.BackColor = System.Drawing.Color.FromArgb(((System.Byte)(100)), ((System.Byte)(169)), ((System.Byte)(218)));
+			this.btnOK.DialogResult = System.Windows.Forms.DialogResult.OK;
 			this.btnOK.FlatStyle = System.Windows.Forms.FlatStyle.Popup;
 			this.btnOK.ForeColor = System.Drawing.Color.FromArgb(((System.Byte)(255)), ((System.Byte)(255)), ((System.Byte)(128)));
 			this.btnOK.Location = new System.Drawing.Point(266, 274);

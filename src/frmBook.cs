@@ -88,6 +88,7 @@ namespace MelleNia
 		private System.ComponentModel.Container components = null;
 
         private string startfile = "";
+        private bool isExit = false;
 
         public frmBook()
 		{
@@ -990,11 +991,11 @@ namespace MelleNia
 
 		/// <summary>
 		/// Closing the window only hides it, and the tray icon stays. Leaving the program goes
-		/// through F4 and Application.Exit.
+		/// through F4, which sets isExit before its Close and Application.Exit.
 		/// </summary>
 		protected override void OnClosing(System.ComponentModel.CancelEventArgs e)
 		{
-			e.Cancel=true;
+			e.Cancel=!isExit;
 			Hide();
 		}
 
@@ -1155,9 +1156,10 @@ namespace MelleNia
 						break;
 						//退出
 					case Keys.F4 :
-						// Settings are written before closing. OnClosing cancels Close and only
-						// hides the form, so Application.Exit is what actually ends the program.
+						// Settings are written before closing. isExit keeps OnClosing from
+						// cancelling Close and Application.Exit, which end the program.
 						WriteBookIni();
+						isExit=true;
 						Close();
 						Application.Exit();
 						break;
@@ -1721,7 +1723,7 @@ namespace MelleNia
 
 		private void mnuStyleEdit_Click(object sender, System.EventArgs e)
 		{
-			MessageBox.Show("测试版本暂无此功能","海啸书友",MessageBoxButtons.OK,MessageBoxIcon.Information);
+			ShowFormStyle();
 		}
 
 		private void mnuEMail_Click(object sender, System.EventArgs e)

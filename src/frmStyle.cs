@@ -620,10 +620,12 @@ namespace MelleNia
 
 		private void cmdFont_Click(object sender, System.EventArgs e)
 		{
-			cdgFont.ShowDialog();
-			// The font is assigned even when the dialog is cancelled, so cancelling still sets the
-			// page font to the dialog's current font.
-			this.frmBook.Book.PageFont = this.cdgFont.Font;
+			// The dialog starts at the book's font, and only OK changes the page font.
+			cdgFont.Font = this.frmBook.Book.PageFont;
+			if(cdgFont.ShowDialog() == DialogResult.OK)
+			{
+				this.frmBook.Book.PageFont = this.cdgFont.Font;
+			}
 		}
 
 		private void btnApply_Click(object sender, System.EventArgs e)
