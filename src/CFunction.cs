@@ -213,7 +213,7 @@ namespace MelleNia
 		{
 			try
 			{
-				RegistryKey regkey = Registry.ClassesRoot.OpenSubKey("*\\shell\\MelleNia\\command\\");
+				RegistryKey regkey = Registry.ClassesRoot.OpenSubKey("*\\shell\\MelleNia\\command");
 				string val = regkey.GetValue("").ToString();
                 // True only if the stored command matches the current AppFile exactly. A missing
                 // key ends in the catch, which logs and returns false.
