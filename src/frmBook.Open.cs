@@ -28,7 +28,9 @@ namespace MelleNia
 				// separate thread, and DivPage redraws the current page when it is done.
 				Book.DivPageHead();
 				ChangeStyle(Book.BookStyle);
+				// Hiding frmInfo leaves no window active under Mono, so the book takes the keys back.
 				frmInfo.Hide();
+				Activate();
 
 				System.Threading.Thread thd=new System.Threading.Thread(new System.Threading.ThreadStart(DivPage));
 				thd.Start();

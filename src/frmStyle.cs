@@ -622,7 +622,7 @@ namespace MelleNia
 		{
 			// The dialog starts at the book's font, and only OK changes the page font.
 			cdgFont.Font = this.frmBook.Book.PageFont;
-			if(cdgFont.ShowDialog() == DialogResult.OK)
+			if(cdgFont.ShowDialog(this) == DialogResult.OK)
 			{
 				this.frmBook.Book.PageFont = this.cdgFont.Font;
 			}
