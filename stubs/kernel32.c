@@ -46,9 +46,9 @@ static char *trim(char *s)
 	return s;
 }
 
-/* Walks the lines of text. Returns the offset of the line that holds key in section (or of the
- * section's header when key is NULL), -1 when there is none; *section_end is set to the offset
- * just past the section's last line, or -1 when the section is missing. */
+/* Walks the lines of text. Returns the offset of the line that holds key in section, -1 when
+ * there is none; *section_end is set to the offset just past the section's last line, or -1 when
+ * the section is missing. */
 static long find(const char *text, const char *section, const char *key, long *section_end)
 {
 	long pos = 0, found = -1;
@@ -63,9 +63,7 @@ static long find(const char *text, const char *section, const char *key, long *s
 			if (close)
 				*close = '\0';
 			in_section = strcasecmp(trim(t + 1), section) == 0;
-			if (in_section && !key)
-				found = pos;
-		} else if (in_section && key && (eq = strchr(t, '=')) != NULL) {
+		} else if (in_section && (eq = strchr(t, '=')) != NULL) {
 			*eq = '\0';
 			if (strcasecmp(trim(t), key) == 0 && found == -1)
 				found = pos;
