@@ -1160,6 +1160,7 @@ namespace MelleNia
 						// cancelling Close and Application.Exit, which end the program.
 						WriteBookIni();
 						isExit=true;
+						nfiBook.Visible=false;
 						Close();
 						Application.Exit();
 						break;

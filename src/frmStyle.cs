@@ -498,6 +498,7 @@ namespace MelleNia
 			// btnOK
 			// 
 			this.btnOK.BackColor = System.Drawing.Color.FromArgb(((System.Byte)(100)), ((System.Byte)(169)), ((System.Byte)(218)));
+			this.btnOK.DialogResult = System.Windows.Forms.DialogResult.OK;
 			this.btnOK.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
 			this.btnOK.ForeColor = System.Drawing.Color.FromArgb(((System.Byte)(255)), ((System.Byte)(255)), ((System.Byte)(128)));
 			this.btnOK.Location = new System.Drawing.Point(280, 296);

@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Microsoft.Win32;
@@ -44,6 +46,37 @@ namespace MelleNia.Tests
 			Assert.Equal(-1, marks.GetIndex(2));
 			Assert.False(ribbon.Visible);
 			Assert.Equal(1, marks.GetIndex(6));
+		}
+
+		[Fact]
+		public void MenuOffersInsertOnASpreadWithoutABookmarkAndDeleteOnOneWithIt()
+		{
+			Start(LongBook("menu.txt"));
+			Frm.Book.Bookmark.Item[0].Used = true;
+			Frm.Book.Bookmark.Item[0].Page = 2;
+			var menu = Get<ContextMenu>(Frm, "cmnBook");
+			var shown = new List<bool>();
+			menu.Popup += (s, e) =>
+			{
+				shown.Add(Get<MenuItem>(Frm, "mnuInsertBM").Visible);
+				shown.Add(Get<MenuItem>(Frm, "mnuDeleteBM").Visible);
+				// Show tracks the menu until its window (Mono's Menu.Wnd) is hidden.
+				Frm.BeginInvoke(new Action(() => Get<Control>(menu, "Wnd").Hide()));
+			};
+			Key(Keys.M);
+			Key(Keys.Right);
+			Key(Keys.M);
+			Assert.Equal(new[] { true, false, false, true }, shown);
+		}
+
+		[Fact]
+		public void ClearLogDeletesTheErrorLog()
+		{
+			Start(WriteBook("log.txt", "日志"));
+			Frm.Fun.WriteLog("一条错误");
+			Assert.True(File.Exists(Frm.Fun.LogFile));
+			WithDialog(f => !(f is frmBook || f is frmInformation), () => Menu("mnuClearLog"), f => f.Close());
+			Assert.False(File.Exists(Frm.Fun.LogFile));
 		}
 
 		[Fact]

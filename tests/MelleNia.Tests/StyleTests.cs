@@ -60,6 +60,10 @@ namespace MelleNia.Tests
 			});
 			AssertStyle(6, Color.Blue);
 			Assert.Same(font, Frm.Book.PageFont);
+			// 确定 only hides the editor, and gives the book window back its keys and clicks.
+			Assert.True(Frm.Enabled);
+			Assert.False(Get<frmStyle>(Frm, "frmStyle").Visible);
+			WithDialog<frmStyle>(() => Menu("mnuStyleEdit"), d => Click(d, "btnCancel"));
 		}
 
 		[Fact]
