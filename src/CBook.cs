@@ -162,7 +162,7 @@ namespace MelleNia
 			Page = Page + "书名：" + BookName + CRLF;
 			Page = Page + "作者：" + EditBy + CRLF;
 			Page = Page + "注释：" + BookRemark + CRLF;
-            Page = Page + "总页码："+ (MaxNum-1) + "\r\n\r\n";
+            Page = Page + "总页码："+ MaxNum + "\r\n\r\n";
             Page = Page + "上次阅读页码：" + CurrNum + CRLF;
             Page = Page + "首次阅读时间：" + FirstReadTime + CRLF;
             Page = Page + "上次阅读时间：" + LastReadTime + "\r\n\r\n";
@@ -298,13 +298,14 @@ namespace MelleNia
 			strSum = "";
 			try
 			{
-				FileStream fs =  File.Open(this.BookFile,FileMode.Open,FileAccess.Read,FileShare.Read);  
-				int intSize =  Convert.ToInt32(fs.Length);
-				byte[] b = new byte[intSize];
-				fs.Read(b,0,intSize);
-				// The bytes are always decoded as code page 936, whatever encoding the file uses.
-				strSum = System.Text.Encoding.GetEncoding(936).GetString(b); 
-				fs.Close();
+				using(FileStream fs =  File.Open(this.BookFile,FileMode.Open,FileAccess.Read,FileShare.Read))
+				{
+					int intSize =  Convert.ToInt32(fs.Length);
+					byte[] b = new byte[intSize];
+					fs.Read(b,0,intSize);
+					// The bytes are always decoded as code page 936, whatever encoding the file uses.
+					strSum = System.Text.Encoding.GetEncoding(936).GetString(b); 
+				}
 				// Must run before ConvertChar, which deletes every remaining CR and LF; this order
 				// keeps the line breaks.
 				strSum = strSum.Replace(CRLF,LINEFLAG);
@@ -393,7 +394,7 @@ namespace MelleNia
 				{
 					string strBank = strTemps[j];
 					strTemps[j] = "";
-					for(i = 0; i <= strBank.Length / PageCol; i++)
+					for(i = 0; i <= (strBank.Length - 1) / PageCol; i++)
 					{
 						int length = strBank.Substring(i * PageCol).Length;
 						if(length > PageCol)
@@ -442,7 +443,7 @@ namespace MelleNia
 				strSum1 = "";
 				// This method ignores paragraphs. It cuts the text every PageCol characters and
 				// breaks the page after every PageRow lines.
-				for(int i = 0; i <= strSum.Length / PageCol; i++)
+				for(int i = 0; i <= (strSum.Length - 1) / PageCol; i++)
 				{
 					try
 					{

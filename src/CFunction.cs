@@ -32,7 +32,7 @@ namespace MelleNia
         /// <param name="lpszSoundName"></param>
         /// <param name="uFlags"></param>
         /// <returns></returns>
-        [DllImport("winmm.dll")]private static extern long sndPlaySound(string lpszSoundName,long uFlags);
+        [DllImport("winmm.dll")]private static extern long sndPlaySound(string lpszSoundName,int uFlags);
         /// <summary>
         /// ini文件：写值（引入系统dll文件）
         /// </summary>
@@ -192,7 +192,7 @@ namespace MelleNia
 				regkey.SetValue("","用青岚书友打开");
 				regkey = regkey.CreateSubKey("command");
                 // The shell replaces %1 with the path of the chosen file.
-                regkey.SetValue("", AppFile + " " + "%1");
+                regkey.SetValue("", "\"" + AppFile + "\" \"%1\"");
 			}
 			else
 			{
@@ -217,7 +217,7 @@ namespace MelleNia
 				string val = regkey.GetValue("").ToString();
                 // True only if the stored command matches the current AppFile exactly. A missing
                 // key ends in the catch, which logs and returns false.
-                if (val == AppFile + " " + "%1")
+                if (val == "\"" + AppFile + "\" \"%1\"")
 				{
 					return(true);
 				}

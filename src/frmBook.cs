@@ -782,6 +782,8 @@ namespace MelleNia
 			catch(Exception ex)
 			{
 				Fun.WriteLog (ex.Message + CRLF + ex.StackTrace);
+				isExit=true;
+				nfiBook.Visible=false;
 				Close();
 			}
 			
@@ -895,6 +897,16 @@ namespace MelleNia
 
 		private void ShowPage(int num)
 		{
+			// The turning and splitting threads hand the drawing to the form's own thread, while the
+			// window is still there; after F4 nothing is drawn.
+			if(InvokeRequired)
+			{
+				if(IsHandleCreated)
+				{
+					Invoke(new Action<int>(ShowPage),num);
+				}
+				return;
+			}
 			// Reset here so that a redraw from a style change or a refresh is not read as a
 			// pending turn.
 			Book.PageStep=0;
@@ -991,7 +1003,8 @@ namespace MelleNia
 
 		/// <summary>
 		/// Closing the window only hides it, and the tray icon stays. Leaving the program goes
-		/// through F4, which sets isExit before its Close and Application.Exit.
+		/// through F4, which sets isExit before its Close and Application.Exit, or through a failed
+		/// start, which sets it before its Close.
 		/// </summary>
 		protected override void OnClosing(System.ComponentModel.CancelEventArgs e)
 		{
@@ -1209,8 +1222,8 @@ namespace MelleNia
 				
 				PlaySound(0);
 
-				// The turn is drawn on a separate thread so this key handler returns at once.
-				// IsTurning stays true until ShowStepPage finishes.
+				// The turn runs on a separate thread so this key handler returns at once; ShowPage
+				// draws it on the form's thread. IsTurning stays true until ShowStepPage finishes.
 				System.Threading.Thread thd=new System.Threading.Thread (new System.Threading.ThreadStart(ShowStepPage));
 				thd.Start();
 			}
@@ -1568,6 +1581,7 @@ namespace MelleNia
 				frmOption frmopt=new frmOption(this);
 				PlaySound(1);
 				frmopt.ShowDialog(this);
+				frmopt.Dispose();
 			}
 			catch(Exception ex)
 			{
@@ -1582,6 +1596,7 @@ namespace MelleNia
 				frmBookEdit frmbe=new frmBookEdit(this);
 				PlaySound(1);
 				frmbe.ShowDialog(this);
+				frmbe.Dispose();
 			}
 			catch(Exception ex)
 			{
@@ -1596,6 +1611,7 @@ namespace MelleNia
 				frmBookmark frmbm=new frmBookmark(this);
 				PlaySound(1);
 				frmbm.ShowDialog(this);
+				frmbm.Dispose();
 			}
 			catch(Exception ex)
 			{
@@ -1610,6 +1626,7 @@ namespace MelleNia
 				frmBookshelf frmbs=new frmBookshelf(this);
 				PlaySound(1);
 				frmbs.ShowDialog(this);
+				frmbs.Dispose();
 			}
 			catch(Exception ex)
 			{

@@ -4,7 +4,7 @@
 #include <stdio.h>
 #include <unistd.h>
 
-long sndPlaySound(const char *name, long flags)
+long sndPlaySound(const char *name, unsigned int flags)
 {
 	char path[4096];
 	size_t i;

@@ -38,8 +38,11 @@ namespace MelleNia.Tests
 			Start(LongBook("turn.txt"));
 			var book = Frm.Book;
 			Assert.True(book.MaxNum > 20, "MaxNum " + book.MaxNum);
+			// A turn touches the controls on the form's own thread only.
+			Control.CheckForIllegalCrossThreadCalls = true;
 			Key(Keys.Right);
 			Assert.Equal(2, book.CurrNum);
+			Assert.Equal(Get<int>(Frm, "InitLL") + 2 * 18 / book.MaxNum, Get<PictureBox>(Frm, "picLPage").Left);
 			Key(Keys.Left);
 			Key(Keys.Up);
 			Assert.Equal(0, book.CurrNum);
@@ -97,15 +100,16 @@ namespace MelleNia.Tests
 			book.DivPage();
 			// A deeper indent starts a paragraph, a flush line joins the one before, a blank line
 			// goes, lines wrap at PageCol, PageRow lines make a page, half-width turns full-width.
-			Assert.Equal(3, book.MaxNum);
+			// A paragraph of exactly PageCol characters takes one line.
+			Assert.Equal(2, book.MaxNum);
 			Assert.Equal("甲乙丙\r\n　　丁戊\r\n己庚辛壬\r\n", book.GetPage(1));
-			Assert.Equal("ａ\r\n　　子丑\r\n\r\n", book.GetPage(2));
-			Assert.Equal("", book.GetPage(3));
+			Assert.Equal("ａ\r\n　　子丑\r\n", book.GetPage(2));
 			Assert.Contains("书名：规则", book.GetPage(0));
-			Assert.Equal("---------全文完---------", book.GetPage(4));
-			Assert.Equal("后记", book.GetPage(5));
-			Assert.Equal("．3．", book.GetPageNo(3));
-			Assert.Equal("", book.GetPageNo(4));
+			Assert.Contains("总页码：2", book.GetPage(0));
+			Assert.Equal("---------全文完---------", book.GetPage(3));
+			Assert.Equal("后记", book.GetPage(4));
+			Assert.Equal("．2．", book.GetPageNo(2));
+			Assert.Equal("", book.GetPageNo(3));
 		}
 
 		[Fact]

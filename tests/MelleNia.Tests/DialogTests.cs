@@ -146,7 +146,7 @@ namespace MelleNia.Tests
 				});
 				Assert.Equal(!sound, Frm.Fun.Sound);
 				Assert.Equal(!reg, Frm.Fun.IsRegMenu());
-				Assert.Equal(Frm.Fun.AppFile + " %1", Registry.ClassesRoot.OpenSubKey("*\\shell\\MelleNia\\command").GetValue(""));
+				Assert.Equal("\"" + Frm.Fun.AppFile + "\" \"%1\"", Registry.ClassesRoot.OpenSubKey("*\\shell\\MelleNia\\command").GetValue(""));
 				// WriteBookIni keeps the sound in the base settings.
 				Key(Keys.F1);
 				WaitSplit();

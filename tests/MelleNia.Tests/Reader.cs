@@ -27,6 +27,7 @@ namespace MelleNia.Tests
 
 		public void Dispose()
 		{
+			Control.CheckForIllegalCrossThreadCalls = false;
 			if (Frm != null && !Frm.IsDisposed)
 				Frm.Dispose();
 		}
