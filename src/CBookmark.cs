@@ -46,17 +46,17 @@ namespace MelleNia
 		public int GetIndex(int pagenum)
 		{
 			int i;
-			int isFind = -1;
+			int index = -1;
 			for(i = 0; i < 10; i++)
 			{
 				// Returns the first used slot on that page, or -1 if there is none.
 				if(pagenum == Item[i].Page && Item[i].Used == true)
 				{
-					isFind = i;
+					index = i;
 					break;
 				}
 			}
-			return(isFind);
+			return(index);
 		}
 		/// <summary>
 		/// 取一个可用的书签索引
@@ -65,16 +65,16 @@ namespace MelleNia
 		public int GetNewIndex()
 		{
 			int i;
-			int isFind = -1;
+			int index = -1;
 			for(i = 0; i < 10; i++)
 			{
 				if(Item[i].Used == false)
 				{
-					isFind = i;
+					index = i;
 					break;
 				}
 			}
-			return(isFind);
+			return(index);
 		}
 		/// <summary>
 		/// 取下一个可翻到的书签
@@ -83,7 +83,7 @@ namespace MelleNia
 		public int GetNextIndex()
 		{
 			int i;
-			int isFind = -1;
+			int index = -1;
 			// Searches in a circle from the slot after CurrIndex and checks CurrIndex itself last,
 			// so a lone bookmark returns its own slot. CurrIndex must be in 0..9.
 			for(i = 1; i <= 10; i++)
@@ -95,11 +95,11 @@ namespace MelleNia
 				}
 				if(Item[next].Used == true)
 				{
-					isFind = next;
+					index = next;
 					break;
 				}
 			}
-			return(isFind);
+			return(index);
 		}
         /// <summary>
         /// 删除位于指定索引的书签

@@ -959,8 +959,8 @@ namespace MelleNia
 
                 // GetIndex returns -1 when the page has no bookmark. That value is also stored as
                 // CurrIndex, which the Delete key passes to Bookmark.Delete.
-                int istype = Book.Bookmark.GetIndex(num);
-                if (istype == -1)
+                int index = Book.Bookmark.GetIndex(num);
+                if (index == -1)
                 {
                     ShowBookmark(false);
                 }
@@ -968,7 +968,7 @@ namespace MelleNia
                 {
                     ShowBookmark(true);
                 }
-                Book.Bookmark.CurrIndex = istype;
+                Book.Bookmark.CurrIndex = index;
 
 			}
 			catch(Exception ex)
