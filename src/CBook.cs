@@ -152,7 +152,6 @@ namespace MelleNia
 		public string GetPageSummarize()
 		{
 			string Page;
-            Page = "";
 			// This local Page hides the Page array field within this method.
 			Page = "               总  览\r\n\r\n"; 
 			try
@@ -286,8 +285,8 @@ namespace MelleNia
 			strPage = strPage.Replace('\t','　');
             // CRLF pairs are already LINEFLAG by now, so this removes only lone CR or LF
             // characters.
-            strPage = strPage.Replace(('\n').ToString(), "");
-            strPage = strPage.Replace(('\r').ToString(), "");
+            strPage = strPage.Replace("\n", "");
+            strPage = strPage.Replace("\r", "");
 		}
 		/// <summary>
 		/// 取得文件中的所有文本，用AllText属性保存
@@ -343,10 +342,7 @@ namespace MelleNia
 		/// </summary>
 		public void DivPage()
 		{
-			string strSum;
-
-			strSum = AllText;
-			DivPageMethod(strSum);
+			DivPageMethod(AllText);
 		}
 		/// <summary>
 		///分页方式一
@@ -425,10 +421,9 @@ namespace MelleNia
 				Page[MaxNum+2] = "后记";
 
 			}
-			catch(Exception e)
+			catch(Exception)
 			{
 				// A failure in the splitting steps leaves Page as it was.
-				string strError = e.Message;
 			}
 		}
 		/// <summary>
@@ -476,9 +471,8 @@ namespace MelleNia
 				Page[MaxNum+1] = "* *";
 				Page[MaxNum+2] = "* *";
 			}
-			catch(Exception e)
+			catch(Exception)
 			{
-				string strError = e.Message;
 			}
 		}
 	}

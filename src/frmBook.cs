@@ -1159,8 +1159,7 @@ namespace MelleNia
 						ofdOpenBook.Filter="文本文件(*.txt)|*.txt|网页(*.htm,*.html)|*.htm;*html|所有文件(*.*)|*.*";
 						if(ofdOpenBook.ShowDialog()==DialogResult.OK)
 						{
-							string sFileName=ofdOpenBook.FileName;
-							OpenBook(sFileName);
+							OpenBook(ofdOpenBook.FileName);
 						}
 						break;
 						//查找
@@ -1311,7 +1310,7 @@ namespace MelleNia
 					string sec="Bookmark" + i.ToString();
 					Fun.IniWriteValue(sec,"Used",Book.Bookmark.Item[i].Used.ToString());
 					Fun.IniWriteValue(sec,"Page",Book.Bookmark.Item[i].Page.ToString());
-					Fun.IniWriteValue(sec,"Detail",Book.Bookmark.Item[i].Detail.ToString());
+					Fun.IniWriteValue(sec,"Detail",Book.Bookmark.Item[i].Detail);
 				}
 
 				// The sound option is saved to the base settings file, so it applies to every
@@ -1561,9 +1560,8 @@ namespace MelleNia
 					frmInfo=new frmInformation();
 				}
  
-				// Always shows the same opening text. DoEvents lets the window paint before the
-				// caller continues with its work.
-				frmInfo.SetInformation("正在打开...");
+				// DoEvents lets the window paint before the caller continues with its work.
+				frmInfo.SetInformation(message);
 				frmInfo.Show();
 				frmInfo.TopMost=true;
 				Application.DoEvents();
